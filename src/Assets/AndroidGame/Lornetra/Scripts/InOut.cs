@@ -1,0 +1,6 @@
+namespace Assets.AndroidGame.Lornetra.Scripts
+{
+	internal class InOut
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace Velnotia.Analytics
+{
+	/// <summary>
+	/// Internal, so only code in this assembly can implement or call it.
+	/// </summary>
+	internal interface IAnalytics
+	{
+		void resiterEvent();
+	}
+}
