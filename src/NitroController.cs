@@ -43,6 +43,7 @@ public class NitroController : MonoBehaviour
 
         // Assumes the tagged icon exists; Start only guards the null case there.
         nitroIcon.SetActive(true);
+        shakeCamera(true);
 
         StartCoroutine(ApplyAcceleration(waitTime));
     }
@@ -55,6 +56,23 @@ public class NitroController : MonoBehaviour
         }
 
         nitroIcon.SetActive(false);
+        shakeCamera(false);
+    }
+
+    /// <summary>
+    /// The camera shakes while the nitro lasts.
+    /// </summary>
+    private void shakeCamera(bool on)
+    {
+        CameraShaker cameraShaker = FindObjectOfType<CameraShaker>();
+        if (cameraShaker != null && on)
+        {
+            cameraShaker.shake();
+        }
+        if (cameraShaker != null && !on)
+        {
+            cameraShaker.stopShaking();
+        }
     }
 
     IEnumerator ApplyAcceleration(float waitTime)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityStandardAssets.Utility;
 using UnityStandardAssets.Vehicles.Car;
 using UnityEngine.UI;
 using UIController;

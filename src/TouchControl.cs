@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityStandardAssets.CrossPlatformInput;
 
 using UnityStandardAssets.Vehicles.Car;
+using Velnotia;
 
 // Simple input about steer and acceleration.
 public class TouchControl : MonoBehaviour

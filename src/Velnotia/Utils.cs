@@ -23,5 +23,13 @@ namespace Velnotia
 		
 			label.text = "" + ((int)coins);
 		}
+	
+		/// <summary>
+		/// Steering is divided by this, so turns stay gentle as the speed grows: 1 at rest, 2 at 50.
+		/// </summary>
+		public static float calculateDivisionFactor(float speed)
+		{
+			return 1f + Mathf.Abs (speed) / 50f;
+		}
 	}
 }
