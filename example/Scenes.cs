@@ -63,6 +63,7 @@ public static class Scenes
         GameObject master = obj("Master");
         MasterController masterController = add<MasterController>(master);
         FirstSceneController firstSceneController = add<FirstSceneController>(master);
+        add<AudioController>(master);
 
         GameObject canvas = obj("Canvas");
         add<MainMenuUIController>(canvas);
@@ -118,6 +119,7 @@ public static class Scenes
         masterController.shopWindow = shop;
 
         GameObject levels = obj("Levels", canvas);
+        add<BaseGameController>(levels);
         button("Level1Btn", levels, () => BaseGameController.loadNextLevel(RaceLevel));
         levels.SetActive(false);
         masterController.levels = levels;
