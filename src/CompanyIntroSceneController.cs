@@ -3,8 +3,9 @@ using System.Collections;
 using Velnotia;
 
 /// <summary>
-/// The game's start. On the first run it stores the starting coins, the upgrade rules and the first car; then it
-/// starts the ads and, after introTime seconds, loads the menu.
+/// The game's start. On the first run it stores the starting coins, the upgrade rules, the first car and the
+/// settings the race uses when none is stored (touch, miles per hour); then it starts the ads and, after introTime
+/// seconds, loads the menu.
 /// </summary>
 public class CompanyIntroSceneController : MonoBehaviour
 {
@@ -29,6 +30,8 @@ public class CompanyIntroSceneController : MonoBehaviour
 			PlayerPrefWrapper.setTopSpeedStepUpdate (topSpeedStep);
 			PlayerPrefWrapper.setControlStepUpdate (controlStep);
 			PlayerPrefWrapper.setChoosenCar (firstCarTag);
+			PlayerPrefWrapper.setControlTouch ();
+			PlayerPrefWrapper.setSpeedTypeMPH ();
 			PlayerPrefWrapper.setIsFirstTimeNot ();
 		}
 
