@@ -55,7 +55,16 @@ namespace UnityEngine
 
     public class Mesh : Object
     {
-        public Vector2[] uv = new Vector2[0];
+        Vector2[] uvs = new Vector2[0];
+
+        /// <summary>
+        /// A copy both ways, as in Unity: changes count once assigned back.
+        /// </summary>
+        public Vector2[] uv
+        {
+            get { return (Vector2[])uvs.Clone(); }
+            set { uvs = (Vector2[])value.Clone(); }
+        }
     }
 
     public class MeshFilter : Component
