@@ -65,11 +65,15 @@ public class NitroController : MonoBehaviour
     private void shakeCamera(bool on)
     {
         CameraShaker cameraShaker = FindObjectOfType<CameraShaker>();
-        if (cameraShaker != null && on)
+        if (cameraShaker == null)
+        {
+            return;
+        }
+        if (on)
         {
             cameraShaker.shake();
         }
-        if (cameraShaker != null && !on)
+        else
         {
             cameraShaker.stopShaking();
         }

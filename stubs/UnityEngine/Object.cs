@@ -220,9 +220,7 @@ namespace UnityEngine
         {
             List<T> found = new List<T>();
             foreach (GameObject go in Host.tree(this))
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (c is T) found.Add((T)(object)c);
+                if (go.activeInHierarchy) found.AddRange(go.GetComponents<T>());
             return found.ToArray();
         }
 
