@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-[RequireComponent(typeof(Sprite))]
+[RequireComponent(typeof(Image))]
 public class BackFadeController : MonoBehaviour {
 
 	/// <summary>

@@ -48,5 +48,6 @@ public class CameraController : MonoBehaviour {
 		for (int i = 1; i < allCameras.Length; i++) {
 			allCameras [i].gameObject.SetActive (false);
 		}
+		m_CurrentActiveObject = 0;
 	}
 }

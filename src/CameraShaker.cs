@@ -28,7 +28,8 @@ public class CameraShaker : MonoBehaviour {
     IEnumerator Shake() {
     	Debug.Log("Shaking");
 	    float elapsed = 0.0f;
-	    Vector3 originalCamPos = Camera.main.transform.localPosition;
+	    Transform camTransform = Camera.main.transform;
+	    Vector3 originalCamPos = camTransform.localPosition;
 	 
 	    while (isShaking) {
             elapsed += Time.deltaTime;
@@ -43,14 +44,14 @@ public class CameraShaker : MonoBehaviour {
 	        x *= magnitude * damper;
 	        y *= magnitude * damper;
 	 
-            // This moves Camera.main, not this object. x and y are replaced rather than offset
-            // from the original position, and z is kept.
-            Camera.main.transform.localPosition = new Vector3(x, y, originalCamPos.z);
+            // This moves the camera that was main when the shake began, not this object. x and y
+            // are offset from the original position, and z is kept.
+            camTransform.localPosition = new Vector3(originalCamPos.x + x, originalCamPos.y + y, originalCamPos.z);
 
 	        yield return null;
 	    }
 
 	 	Debug.Log("Stopped shaking");
-	    Camera.main.transform.localPosition = originalCamPos;
+	    camTransform.localPosition = originalCamPos;
 	}
 }

@@ -82,11 +82,8 @@ public class NitroController : MonoBehaviour
     IEnumerator ApplyAcceleration(float waitTime)
     {
         CarController carController = GetComponent<CarController>();
-        // Original values are restored after the wait, so overlapping boosts can restore an
-        // already boosted value.
-        float topSpeed = carController.m_Topspeed;
-        float torque = carController.m_FullTorqueOverAllWheels;
-
+        // Each boost takes back only its own deltas after the wait, so overlapping boosts end at
+        // the car's own values.
         carController.m_Topspeed += deltaTopSpeed;
         carController.m_FullTorqueOverAllWheels += deltaTorque;
         if(!AudioManager.GetInstance().isSoundPlaying("Nitro")) {
@@ -101,8 +98,8 @@ public class NitroController : MonoBehaviour
            AudioManager.GetInstance().stopSoundByKey("Nitro");
         }
 
-        carController.m_Topspeed = topSpeed;
-        carController.m_FullTorqueOverAllWheels = torque;
+        carController.m_Topspeed -= deltaTopSpeed;
+        carController.m_FullTorqueOverAllWheels -= deltaTorque;
         turnNitroOff();
     }
 }

@@ -14,6 +14,13 @@ public class CoinsTests : Play
         Assert.Equal("25000", text("MoneyLabel"));
         Host.Wait(0.2f);
         Assert.Equal("25999", text("MoneyLabel"));
+
+        HZIncentivizedAd.closedEarly = true;
+        click("FreeCoinsBtn");
+        HZIncentivizedAd.closedEarly = false;
+        Assert.Equal(25999, PlayerPrefWrapper.getCoins());
+        click("FreeCoinsBtn");
+        Assert.Equal(26998, PlayerPrefWrapper.getCoins());
     }
 
     [Fact]

@@ -295,6 +295,13 @@ public class RaceTests : Play
         Assert.Equal(150, engine(0).m_Topspeed);
         Assert.False(active("NitroFlame") || active("NitroIcon"));
         Assert.False(AudioManager.GetInstance().isSoundPlaying("Nitro"));
+
+        NitroController nitro = car(0).GetComponent<NitroController>();
+        nitro.turnNitroOn();
+        Host.Wait(1);
+        nitro.turnNitroOn();
+        Host.Wait(4);
+        Assert.Equal(150, engine(0).m_Topspeed);
     }
 
     [Fact]
@@ -350,6 +357,13 @@ public class RaceTests : Play
         Assert.NotEqual(spin, spinner.rotation);
         Assert.NotEqual(arrowU, arrows.uv[0].x);
         Host.Wait(4);
-        Assert.Equal(find("HelicopterPath").GetComponent<BezierCurve>().GetPoint(1), helicopter.position);
+        BezierCurve flightPath = find("HelicopterPath").GetComponent<BezierCurve>();
+        Assert.Equal(flightPath.GetPoint(1), helicopter.position);
+
+        CurveMover back = new GameObject("Back").AddComponent<CurveMover>();
+        back.path = flightPath;
+        back.startReverse = true;
+        Host.Wait(1);
+        Assert.True(back.transform.position.z > flightPath.GetPoint(0).z + 50);
     }
 }

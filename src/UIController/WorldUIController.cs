@@ -107,7 +107,7 @@ namespace UIController {
 		}
 
 		private bool IsFinishScreenInited(){
-		  if(pauseScreen == null){
+		  if(finishScreen == null){
 		  	return false;
 		  }
 			return true;

@@ -75,13 +75,14 @@ namespace Velnotia {
 				}
 				if (adState.Equals("failed")) {
 					DialogController.showGlobalDialog("Rewarded video failed to show:", 2);
+					HZIncentivizedAd.fetch("default");
 				}
 				if (adState.Equals("available")) {}
 				if (adState.Equals("fetched_failed")) {   	
 			  	 Debug.LogError("Ad didn't fetch");   
 				}
-				// The action runs only on a completed view. The next rewarded ad is then fetched
-				// so another can be shown.
+				// The action runs only on a completed view. The next rewarded ad is fetched after
+				// any view or failed show, so another can be shown.
 				if (adState.Equals("incentivized_result_complete")) {   
 			  	
 					if(interestialVideoAction != null){
@@ -92,7 +93,9 @@ namespace Velnotia {
 			   
 					HZIncentivizedAd.fetch("default");
 				}
-				if (adState.Equals("incentivized_result_incomplete")) {}
+				if (adState.Equals("incentivized_result_incomplete")) {
+					HZIncentivizedAd.fetch("default");
+				}
 			};
 		
 		

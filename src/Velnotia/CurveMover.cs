@@ -32,6 +32,7 @@ namespace Velnotia {
 		void Start () {
 			if(startReverse){
 				transform.position = (Vector3)path.GetPoint(1);
+				t = 1;
 				moveBackwards = true;
 			} else {
 				transform.position = (Vector3)path.GetPoint(0);

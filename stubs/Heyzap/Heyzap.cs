@@ -1,5 +1,5 @@
 // Stand-in for the Heyzap ads SDK: no ad network; after start, fetched ads are available, and a shown rewarded
-// video reports that it was watched to the end.
+// video reports that it was watched to the end, unless a test has it closed early.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -22,6 +22,7 @@ public static class HZIncentivizedAd
 
     static readonly HashSet<string> fetched = new HashSet<string>();
     static AdDisplayListener listener;
+    internal static bool closedEarly;
 
     public static void fetch(string tag)
     {
@@ -34,11 +35,11 @@ public static class HZIncentivizedAd
     public static void show(string tag)
     {
         if (!fetched.Remove(tag)) return;
-        Debug.Log("Heyzap: rewarded video watched");
+        Debug.Log(closedEarly ? "Heyzap: rewarded video closed early" : "Heyzap: rewarded video watched");
         if (listener == null) return;
         listener("show", tag);
         listener("hide", tag);
-        listener("incentivized_result_complete", tag);
+        listener(closedEarly ? "incentivized_result_incomplete" : "incentivized_result_complete", tag);
     }
 
     public static void setDisplayListener(AdDisplayListener displayListener) { listener = displayListener; }
