@@ -75,7 +75,7 @@ namespace Velnotia {
 				}
 				if (adState.Equals("failed")) {
 					DialogController.showGlobalDialog("Rewarded video failed to show:", 2);
-					HZIncentivizedAd.fetch("default");
+					fetchData();
 				}
 				if (adState.Equals("available")) {}
 				if (adState.Equals("fetched_failed")) {   	
@@ -94,7 +94,7 @@ namespace Velnotia {
 					HZIncentivizedAd.fetch("default");
 				}
 				if (adState.Equals("incentivized_result_incomplete")) {
-					HZIncentivizedAd.fetch("default");
+					fetchData();
 				}
 			};
 		
