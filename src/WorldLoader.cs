@@ -130,7 +130,7 @@ public class WorldLoader :MonoBehaviour {
     {
         List<GameObject> carList = new List<GameObject> ();
         for (int i = 0; i < userCars.Length; i++) {
-          carList.Add ((GameObject)userCars[i]);
+          carList.Add (userCars[i]);
         }
         return carList;
     }

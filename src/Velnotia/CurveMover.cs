@@ -31,11 +31,11 @@ namespace Velnotia {
 		
 		void Start () {
 			if(startReverse){
-				transform.position = (Vector3)path.GetPoint(1);
+				transform.position = path.GetPoint(1);
 				t = 1;
 				moveBackwards = true;
 			} else {
-				transform.position = (Vector3)path.GetPoint(0);
+				transform.position = path.GetPoint(0);
 				moveTowards = true;
 		   }
 		}
@@ -62,7 +62,7 @@ namespace Velnotia {
 				}
 				
 				incT (speed);
-				transform.position = (Vector3)path.GetPoint(t);
+				transform.position = path.GetPoint(t);
 			}
 		}
 		
