@@ -40,7 +40,7 @@ public class ButtonHandler : MonoBehaviour
         /// </summary>
         public void GoToRoadSelection(){
                 AudioController.stopTheme();
-                MadLevelManager.MadLevel.LoadLevelByName ("FirstScene");
+                MadLevelManager.MadLevel.LoadLevelByName (Velnotia.CoreConfig.FirstSceneName);
                 Time.timeScale = 1;
                 SoundUtility.onSound();
         }

@@ -12,17 +12,14 @@ internal class CarStoreAssets : IStoreAssets
 	public const string PACK_40K_MARKET_ID = "velnotia_40k_money_pack";
 	public const string PACK_100K_MARKET_ID = "velnotia_100k_money_pack";
 
-	/// <summary>
-	/// The category lists the item ids literally; they must match PACK_40K_ID and PACK_100K_ID.
-	/// </summary>
-	public static VirtualCategory GENERAL_CATEGORY = new VirtualCategory ("General", new List<string> (){"pack_40k", "pack_100k"});	
+	public static VirtualCategory GENERAL_CATEGORY = new VirtualCategory ("General", new List<string> (){PACK_40K_ID, PACK_100K_ID});	
 	
 	/// <summary>
 	/// The market product id must match the store listing. The number is the price given to
 	/// PurchaseWithMarket.
 	/// </summary>
-	public static VirtualGood PACK_40K = new SingleUseVG("40 000 game bucks", "$40K to buy new rides or upgrade existing", "pack_40k", new PurchaseWithMarket("velnotia_40k_money_pack", 2));
-	public static VirtualGood PACK_100K = new SingleUseVG("100 000 game bucks", "$100K to buy new rides or upgrade existing", "pack_100k", new PurchaseWithMarket("velnotia_100k_money_pack", 5));
+	public static VirtualGood PACK_40K = new SingleUseVG("40 000 game bucks", "$40K to buy new rides or upgrade existing", PACK_40K_ID, new PurchaseWithMarket(PACK_40K_MARKET_ID, 2));
+	public static VirtualGood PACK_100K = new SingleUseVG("100 000 game bucks", "$100K to buy new rides or upgrade existing", PACK_100K_ID, new PurchaseWithMarket(PACK_100K_MARKET_ID, 5));
 
 	public int GetVersion ()
 	{

@@ -28,6 +28,6 @@ public class ChooseControlScript : MonoBehaviour
 
     public void goToMainMenu() {
         // Loads synchronously, unlike the async load used on the level selection screen.
-        MadLevelManager.MadLevel.LoadLevelByName("FirstScene");
+        MadLevelManager.MadLevel.LoadLevelByName(Velnotia.CoreConfig.FirstSceneName);
     }
 }

@@ -13,6 +13,6 @@ public class LevelSelectionButtonHandler : MonoBehaviour
     /// </summary>
     public void GoToMainMenu()
     {
-        MadLevel.LoadLevelByNameAsync("FirstScene");
+        MadLevel.LoadLevelByNameAsync(CoreConfig.FirstSceneName);
     }
 }

@@ -156,7 +156,7 @@ public class MainMenuButtonHandler : MonoBehaviour
         else
         {
             AudioController.playBtnClick();
-            DialogController.showGlobalDialog("Not enough cash", 2.4f);
+            DialogController.showGlobalDialog(Dialogs.NOT_ENOUGH_MONEY, 2.4f);
         }
     }
 
@@ -200,7 +200,7 @@ public class MainMenuButtonHandler : MonoBehaviour
             }
             else {
                 AudioController.playBtnClick();
-                DialogController.showGlobalDialog("Not enough cash", 2.4f);
+                DialogController.showGlobalDialog(Dialogs.NOT_ENOUGH_MONEY, 2.4f);
             }
         }
     }

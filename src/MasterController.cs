@@ -60,7 +60,7 @@ public class MasterController : MonoBehaviour
 
 		// Coming from any scene other than the company intro skips the first menu and goes
 		// straight to the garage UI.
-		if (PlayerPrefs.GetString ("last_scene_velnotia") != "CompanyIntroScene") {
+		if (PlayerPrefs.GetString (CoreConfig.LastSceneKey) != CoreConfig.IntroSceneName) {
 			FirstSceneUI.SetActive (false);
 			SecondSceneUI.SetActive (true);
 			currentScene = SceneType.SECOND_SCENE;

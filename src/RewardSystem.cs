@@ -19,7 +19,7 @@ public class RewardSystem : MonoBehaviour
     void Start()
     {
         AudioController.playTheme();
-        PlayerPrefs.SetString("last_scene_velnotia", Application.loadedLevelName);
+        PlayerPrefs.SetString(Velnotia.CoreConfig.LastSceneKey, Application.loadedLevelName);
         Debug.Log("Init rewarded system and settting last level name");
         init();
     }

@@ -44,9 +44,9 @@ public class TextMainMenuUpdater
 
         garageUI.setMoney(PlayerPrefWrapper.getCoins());
 
-        // Hard-coded 3 hides the price; buttons use the stored cap instead, so the two disagree
-        // unless the cap is 3.
-        if (currentCar.levelUpgrade == 3)
+        // The price hides at GarageUiController.maxLevels; the buttons use the stored cap instead,
+        // so the two disagree unless the stored cap is maxLevels.
+        if (currentCar.levelUpgrade == GarageUiController.maxLevels)
         {
             priceText.transform.parent.gameObject.SetActive(false);
         }

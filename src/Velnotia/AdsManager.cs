@@ -42,7 +42,7 @@ namespace Velnotia {
 			
 	
 			} else {
-				DialogController.showGlobalDialog("Video is not available at the moment", 2);
+				DialogController.showGlobalDialog(Dialogs.REWARDED_VIDEO_NOT_AVAILABLE, 2);
 					Debug.LogError("Rewarded video not available at the moment");
 			}
 		}

@@ -5,10 +5,6 @@ using MadLevelManager;
 
 namespace Velnotia {
 	class CoreConfig {
-		/// <summary>
-		/// BaseGameController and ButtonHandler use the literals "LoadingScene" and "FirstScene"
-		/// directly, so any rename must change them too.
-		/// </summary>
 		public 	const string LoadingSceneName ="LoadingScene";
 		
 		public 	const string FirstSceneName = "FirstScene";

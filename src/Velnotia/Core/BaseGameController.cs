@@ -17,7 +17,7 @@ namespace Velnotia.Core {
 	   	      public static void loadNextLevel(string name){
 			   		 Debug.Log("Load next level: " + name);
 						 dataIo.SetString( nextLevelKey, name );
-	   					Application.LoadLevel("LoadingScene");
+	   					Application.LoadLevel(CoreConfig.LoadingSceneName);
 			   }
     
 	  public static string getNextLevelName(){
@@ -32,7 +32,7 @@ namespace Velnotia.Core {
 	  }
 
 	  public static void loadFirstScene(){
-	  	     loadNextLevel("FirstScene");
+	  	     loadNextLevel(CoreConfig.FirstSceneName);
 	  }
 	}
 }

@@ -7,7 +7,7 @@ namespace Velnotia.Social
 		/// </summary>
 		public static void openVk ()
 		{				
-			UnityEngine.Application.OpenURL ("http://vk.com/velnotia");
+			UnityEngine.Application.OpenURL (CoreConfig.VkLink);
 	
 		}
 		
