@@ -69,14 +69,14 @@ public class MainMenuButtonHandler : MonoBehaviour
     void Start() {
         // Static callback: it is replaced each time this screen starts, and only the last instance
         // gets the reward.
-        Velnotia.AdsManager.interestialVideoAction = () => interestialVideoCallback();
+        Velnotia.AdsManager.rewardedVideoAction = () => rewardedVideoCallback();
     }
 
     void Update() {
         Utils.updateCoinAmount(moneyLabel, ref coins, ref newCoinAmount, coinsPerSec);
     }
 
-    void interestialVideoCallback() {
+    void rewardedVideoCallback() {
         addCoins(999);
     }
 

@@ -87,7 +87,7 @@ public class MasterController : MonoBehaviour
 
 	public void showRewardedVideo ()
 	{
-		AnalyticsController.registerPlayInterestial ();
+		AnalyticsController.registerPlayRewardedVideo ();
 		AdsManager.showRewardedVideo ();		
 	}
 

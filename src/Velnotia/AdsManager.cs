@@ -4,7 +4,7 @@ namespace Velnotia {
 	class AdsManager {
 	
 
-		public static System.Action interestialVideoAction;
+		public static System.Action rewardedVideoAction;
 
 
 		
@@ -85,8 +85,8 @@ namespace Velnotia {
 				// any view or failed show, so another can be shown.
 				if (adState.Equals("incentivized_result_complete")) {   
 			  	
-					if(interestialVideoAction != null){
-						 interestialVideoAction();
+					if(rewardedVideoAction != null){
+						 rewardedVideoAction();
 					} else {
 					   Debug.LogError("AdsManager:  no callback set for adding cois");
 					}

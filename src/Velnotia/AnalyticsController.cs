@@ -14,7 +14,7 @@ namespace Velnotia
 		  GameAnalytics.NewDesignEvent("LevelDone", level);
 		}
 
-		public static void registerPlayInterestial(){
+		public static void registerPlayRewardedVideo(){
 			GameAnalytics.NewDesignEvent("WatchInterestial");
 		}
 
