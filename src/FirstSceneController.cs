@@ -63,12 +63,12 @@ public class FirstSceneController : MonoBehaviour
 		AndroidJavaClass   cls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject  activity = cls.GetStatic<AndroidJavaObject>("currentActivity");
 		AndroidJavaObject  pm = activity.Call<AndroidJavaObject>("getPackageManager");
-		AndroidJavaObject l = pm.Call<AndroidJavaObject>("getInstalledPackages",0);
-		int size = l.Call<int>("size");
+		AndroidJavaObject installedPackages = pm.Call<AndroidJavaObject>("getInstalledPackages",0);
+		int size = installedPackages.Call<int>("size");
 		for(int i=0; i<size; i++) {
-			AndroidJavaObject j =l.Call<AndroidJavaObject>("get",i);
-			string str =j.Get<string>("packageName");
-			if (str.CompareTo(package) == 0)
+			AndroidJavaObject packageInfo =installedPackages.Call<AndroidJavaObject>("get",i);
+			string packageName =packageInfo.Get<string>("packageName");
+			if (packageName.CompareTo(package) == 0)
 			{
 				return true;
 			}

@@ -74,7 +74,7 @@ public class TimeLapSystem : MonoBehaviour
             }
             // Stars must be saved before the reward and UI; both read the same position from
             // RoadLine.
-            SetStartToMadLevelDependsOnPosition();
+            SetStarsToMadLevelDependsOnPosition();
             SetUpRewardForUserAccount(roadLine.GetUserPosiition());
             SetUpAutoCam();
             worldUIController.setDisenabledRaceButtons();
@@ -101,7 +101,7 @@ public class TimeLapSystem : MonoBehaviour
         PlayerPrefWrapper.setCoins(newAmoutnCoins);
     }
 
-    private void SetStartToMadLevelDependsOnPosition()
+    private void SetStarsToMadLevelDependsOnPosition()
     {
         if(roadLine == null) {
             roadLine = FindObjectOfType<RoadLine>();

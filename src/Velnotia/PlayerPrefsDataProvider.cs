@@ -27,8 +27,8 @@ namespace Velnotia {
 	   /// <summary>
 	   /// Bools are stored as ints 1 and 0. Only 1 reads as true, so a missing key reads as false.
 	   /// </summary>
-	   public bool GetBool(string val){
-	      return PlayerPrefs.GetInt(val) == 1;
+	   public bool GetBool(string key){
+	      return PlayerPrefs.GetInt(key) == 1;
 	   }
 	   
 	   public void SetBool(string key,  bool val){
