@@ -91,7 +91,7 @@ namespace Velnotia {
 					   Debug.LogError("AdsManager:  no callback set for adding cois");
 					}
 			   
-					HZIncentivizedAd.fetch("default");
+					fetchData();
 				}
 				if (adState.Equals("incentivized_result_incomplete")) {
 					fetchData();
